@@ -18,7 +18,8 @@ public class BtnMenu : MonoBehaviour
         RESUME,
         PAUSE,
         RATE,
-        NEXT
+        NEXT,
+        LEVELS
     }
 
     void OnClick()
@@ -59,6 +60,10 @@ public class BtnMenu : MonoBehaviour
 
             case Type.NEXT:
                 doNext();
+                break;
+
+            case Type.LEVELS:
+                doLevels();
                 break;
 
             default:
@@ -165,5 +170,10 @@ public class BtnMenu : MonoBehaviour
         Managers.Instance.levelManager.startLevel(levelToStart);
         GameStateManager.Instance.setGameState(GameStateManager.GameStates.RUNNING);
         UIManager.Instance.setUI(UIManager.UIType.GAME_PLAY, true);
+    }
+
+    void doLevels()
+    {
+        UIManager.Instance.setUI(UIManager.UIType.MAIN_MENU_LEVELS, true);
     }
 }

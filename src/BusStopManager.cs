@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BusStopManager : MonoBehaviour
+{
+    public GameObject passanger;
+}
