@@ -29,6 +29,7 @@ public static class GameScene
         managers.gameObject.AddComponent<GameDataManager>();
         managers.gameObject.AddComponent<DatabaseManager>();
         managers.gameObject.AddComponent<GameStateManager>();
+        managers.timeManager = managers.gameObject.AddComponent<TimeManager>();
         managers.levelManager = managers.gameObject.AddComponent<LevelManager>();
         managers.gameStartManager = managers.gameObject.AddComponent<GameStartManager>();
         managers.gameEndManager = managers.gameObject.AddComponent<GameEndManager>();
@@ -36,7 +37,6 @@ public static class GameScene
         managers.gpsManager.arrow = node("GpsArrow", null);
         managers.busStopManager = managers.gameObject.AddComponent<BusStopManager>();
         managers.busStopManager.passanger = node("Passenger", null);
-        managers.timeManager = managers.gameObject.AddComponent<TimeManager>();
 
         int[] itemsPerLevel = { 2, 3, 3 };
         managers.levelManager.levels = new Level[itemsPerLevel.Length];
@@ -50,7 +50,7 @@ public static class GameScene
                 GameObject itemObject = node("Item" + item, level);
                 itemObject.AddComponent<Collider>();
                 itemObject.AddComponent<Rigidbody>();
-                itemObject.transform.position = new Vector3(20 * j - 20, 0, 100 * item);
+                itemObject.transform.position = new Vector3(20 * j + 10, 0, 100 * item);
             }
             managers.levelManager.levels[i] = level.AddComponent<Level>();
         }

@@ -24,7 +24,6 @@ public class GameTests : IDisposable
 
     public void Dispose()
     {
-        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         if (Directory.Exists(saveFolder))
         {
             Directory.Delete(saveFolder, true);
@@ -120,6 +119,7 @@ public class GameTests : IDisposable
         Assert.Equal(GameEndManager.GameMode.LEVEL_MODE, Managers.Instance.gameEndManager.gameMode);
         Assert.True(shows("Stage1") && shows("GpsArrow") && shows("Passenger"));
         Assert.False(shows("Stage2") || shows("Stage3"));
+        Assert.Equal(8.53, Math.Round(GameObject.Find("GpsArrow").transform.rotation.eulerAngles.y, 2));
         Assert.Equal("01:00", text("lblTime"));
         wait(2);
         Assert.Equal("00:58", text("lblTime"));
