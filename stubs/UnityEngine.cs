@@ -90,7 +90,6 @@ namespace UnityEngine
             this.name = name;
             transform = new Transform();
             transform.gameObject = this;
-            transform.name = name;
             components.Add(transform);
             Engine.objects.Add(this);
         }
@@ -110,11 +109,11 @@ namespace UnityEngine
         /// </summary>
         public void SetActive(bool value)
         {
-            bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
             if (activeSelf == value)
             {
                 return;
             }
+            bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
             activeSelf = value;
             if (parentActive && !Engine.loading)
             {
@@ -126,7 +125,6 @@ namespace UnityEngine
         {
             T c = new T();
             c.gameObject = this;
-            c.name = name;
             components.Add(c);
             if (Engine.loading)
             {
@@ -255,11 +253,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     /// <summary>
@@ -294,10 +287,7 @@ namespace UnityEngine
     {
         LinuxPlayer,
         OSXEditor,
-        OSXPlayer,
         WindowsEditor,
-        WindowsPlayer,
-        IPhonePlayer,
         Android
     }
 
@@ -323,7 +313,6 @@ namespace UnityEngine
     public enum iPhoneGeneration
     {
         Unknown,
-        iPhone5,
         iPad1Gen,
         iPad2Gen,
         iPad3Gen,
