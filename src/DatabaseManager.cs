@@ -23,12 +23,16 @@ public class DatabaseManager : MonoBehaviour
         }
     }
 
+    private static string savePath
+    {
+        get { return Path.Combine(Application.persistentDataPath, SAVE_FILE); }
+    }
+
     void Awake()
     {
-        string path = Path.Combine(Application.persistentDataPath, SAVE_FILE);
-        if (File.Exists(path))
+        if (File.Exists(savePath))
         {
-            using (FileStream stream = File.OpenRead(path))
+            using (FileStream stream = File.OpenRead(savePath))
             {
                 GameDataManager.Instance.gameData = (GameData)new XmlSerializer(typeof(GameData)).Deserialize(stream);
             }
@@ -38,7 +42,7 @@ public class DatabaseManager : MonoBehaviour
     public void saveGame()
     {
         Directory.CreateDirectory(Application.persistentDataPath);
-        using (FileStream stream = File.Create(Path.Combine(Application.persistentDataPath, SAVE_FILE)))
+        using (FileStream stream = File.Create(savePath))
         {
             new XmlSerializer(typeof(GameData)).Serialize(stream, GameDataManager.Instance.gameData);
         }

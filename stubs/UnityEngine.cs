@@ -71,11 +71,6 @@ namespace UnityEngine
                 go.transform.parent = null;
                 Engine.destroyTree(go);
             }
-            else if (obj is Component c)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-            }
         }
     }
 
@@ -96,7 +91,12 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return activeSelf && parentActive; }
+        }
+
+        private bool parentActive
+        {
+            get { return transform.parent == null || transform.parent.gameObject.activeInHierarchy; }
         }
 
         public Rigidbody rigidbody
@@ -113,7 +113,6 @@ namespace UnityEngine
             {
                 return;
             }
-            bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
             activeSelf = value;
             if (parentActive && !Engine.loading)
             {
