@@ -98,32 +98,32 @@ public class UIManager : MonoBehaviour {
 
 			case UIType.MAIN_MENU_HOME:
 				NGUITools.SetActiveSelf(uiGamePlay.gameObject, false);
-				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				uiManinMenu.setMenu(UIType.MAIN_MENU_HOME);
+				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				break;
 				
 			case UIType.MAIN_MENU_PAUSE:
 				NGUITools.SetActiveSelf(uiGamePlay.gameObject, false);
-				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				uiManinMenu.setMenu(UIType.MAIN_MENU_PAUSE);
+				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				break;
 
 			case UIType.MAIN_MENU_LEVELS:
 				NGUITools.SetActiveSelf(uiGamePlay.gameObject, false);
-				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				uiManinMenu.setMenu(UIType.MAIN_MENU_LEVELS);
+				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				break;
 				
 			case UIType.MAIN_MENU_GAME_OVER:
 				NGUITools.SetActiveSelf(uiGamePlay.gameObject, false);
-				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				uiManinMenu.setMenu(UIType.MAIN_MENU_GAME_OVER);
+				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				break;
 
 			case UIType.MAIN_MENU_GAME_WIN:
 				NGUITools.SetActiveSelf(uiGamePlay.gameObject, false);
-				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				uiManinMenu.setMenu(UIType.MAIN_MENU_GAME_WIN);
+				NGUITools.SetActiveSelf(uiManinMenu.gameObject, active);
 				break;
 
 			default:

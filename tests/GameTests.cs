@@ -86,6 +86,8 @@ public class GameTests : IDisposable
     {
         Assert.True(shows("HomePanel"));
         Assert.False(shows("HUD") || shows("LevelsPanel") || shows("PausePanel") || shows("GameOverPanel") || shows("GameWinPanel"));
+        UIManager.Instance.setUI(UIManager.UIType.MAIN_MENU_PAUSE, false);
+        Assert.False(shows("MainMenu") || shows("HUD"));
 
         data.bestItemsCollected = 7;
         DatabaseManager.Instance.saveGame();
